@@ -13,6 +13,7 @@ public class WatchADsToSkipLevel : MonoBehaviour
         if (Main.Sington().GetUserData().nowlevel == 40)
         {
             gameObject.SetActive(false);
+            return;
         }
 
         // Hidden when the next level is already unlocked.

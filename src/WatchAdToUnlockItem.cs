@@ -3,8 +3,6 @@ using DG.Tweening;
 using eeGames.Widget;
 using UnityEngine;
 using UnityEngine.UI;
-using UnityStandardAssets.ImageEffects;
-using Random = UnityEngine.Random;
 
 public class WatchAdToUnlockItem : ZallalinComponent
 {

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class UserCar : MonoBehaviour {
+    public float Speed;
+}

@@ -1,0 +1,6 @@
+// Stand-in for UnityEngine.RectTransform.
+namespace UnityEngine {
+    public class RectTransform : Transform {
+        public Vector2 anchoredPosition;
+    }
+}

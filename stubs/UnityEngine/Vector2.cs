@@ -1,0 +1,7 @@
+// Stand-in for UnityEngine.Vector2.
+namespace UnityEngine {
+    public struct Vector2 {
+        public float x, y;
+        public static Vector2 zero = new Vector2();
+    }
+}

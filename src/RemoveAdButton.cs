@@ -10,6 +10,10 @@ public class RemoveAdButton : MonoBehaviour, IPointerUpHandler {
             // Multiplying white by 0.5 halves the alpha as well as the brightness.
             GetComponent<UnityEngine.UI.Image>().color = Color.white* 0.5f;
         }
+        else
+        {
+            GetComponent<UnityEngine.UI.Image>().color = Color.white;
+        }
     }
 
     public void OnPointerUp(PointerEventData eventData)

@@ -30,7 +30,7 @@ public class WidgetButton : MonoBehaviour {
         }
 
         public string ToString() {
-            return string.Format("{0}, {1}, {2}, {3}", id, isPlayHideTween, lastActive, lastInteractive, firstChild);
+            return string.Format("{0}, {1}, {2}, {3}, {4}", id, isPlayHideTween, lastActive, lastInteractive, firstChild);
         }
     }
     public WidgetPushData widgetData;

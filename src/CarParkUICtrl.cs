@@ -122,9 +122,9 @@ public class CarParkUICtrl : MonoBehaviour {
     {
         // Splits seconds into mm:ss, e.g. 125.7 shows "02:05". Past 99 minutes the minutes take
         // three digits.
-        int f = (int)(gameRule.time / 60);
-        int f_sec = (int)(gameRule.time - f*60);
-        gameTimeText.text = f.ToString("00") + ":" + f_sec.ToString("00");
+        int minutes = (int)(gameRule.time / 60);
+        int seconds = (int)(gameRule.time - minutes*60);
+        gameTimeText.text = minutes.ToString("00") + ":" + seconds.ToString("00");
     }
     public void SetSkipButtonState(bool showFlag)
     {

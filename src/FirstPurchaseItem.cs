@@ -104,28 +104,28 @@ public class FirstPurchaseItem : ZallalinComponent
         }
         else
         {
-            var arr = new List<GDECarData>();
-            var ss = Main.Sington().GetKeysBySchema("Car");
-            for (int i = 0; i < ss.Count; i++)
+            var cars = new List<GDECarData>();
+            var keys = Main.Sington().GetKeysBySchema("Car");
+            for (int i = 0; i < keys.Count; i++)
             {
-                GDECarData t;
-                GDEDataManager.DataDictionary.TryGetCustom(ss[i], out t);
-                arr.Add(t);
+                GDECarData car;
+                GDEDataManager.DataDictionary.TryGetCustom(keys[i], out car);
+                cars.Add(car);
             }
-            return arr[number].isunlcok;
+            return cars[number].isunlcok;
         }
     }
 
     public bool GetMapIsUnlock(int number)
     {
-        var arr = new List<GDESceneDataData>();
-        var ss = Main.Sington().GetKeysBySchema("SceneData");
-        for (int i = 0; i < ss.Count; i++)
+        var scenes = new List<GDESceneDataData>();
+        var keys = Main.Sington().GetKeysBySchema("SceneData");
+        for (int i = 0; i < keys.Count; i++)
         {
-            GDESceneDataData t;
-            GDEDataManager.DataDictionary.TryGetCustom(ss[i], out t);
-            arr.Add(t);
+            GDESceneDataData scene;
+            GDEDataManager.DataDictionary.TryGetCustom(keys[i], out scene);
+            scenes.Add(scene);
         }
-        return arr[number].isunlcok;
+        return scenes[number].isunlcok;
     }
 }

@@ -77,12 +77,12 @@ public class FirstPurchaseTipW : Widget
         {
             // Without a Garage in the scene, unlock the first two cars in schema key order
             // directly in the data.
-            var ss = Main.Sington().GetKeysBySchema("Car");
-            for (int i = 0; i < ss.Count; i++)
+            var keys = Main.Sington().GetKeysBySchema("Car");
+            for (int i = 0; i < keys.Count; i++)
             {
-                GDECarData t;
-                GDEDataManager.DataDictionary.TryGetCustom(ss[i], out t);
-                cars.Add(t);
+                GDECarData car;
+                GDEDataManager.DataDictionary.TryGetCustom(keys[i], out car);
+                cars.Add(car);
             }
             cars[0].isunlcok = true;
             cars[1].isunlcok = true;

@@ -51,7 +51,7 @@ public class SceneButton:ZallalinComponent{
         if (WatchADsReward != null){
             // Both callbacks are wired only when a reward button is assigned; otherwise no ad path
             // exists for this map.
-            WatchADsReward.finishWatchAdAction = this.SuccessFullyUpgradeCars;
+            WatchADsReward.finishWatchAdAction = this.SuccessUnlockScene;
             WatchADsReward.availableActionButton = this.OnClickWatchVideo;
         }
     }
@@ -60,7 +60,7 @@ public class SceneButton:ZallalinComponent{
     /// Ad reward: the same steps as BuySucceeded, but without removing ads. Set the flag and
     /// nowScene before LoadData so the redraw shows the unlocked state.
     /// </summary>
-    private void SuccessFullyUpgradeCars(){
+    private void SuccessUnlockScene(){
         data.isunlcok = true;
         
         Main.Sington().GetUserData().nowScene = data.Key;

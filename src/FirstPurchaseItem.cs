@@ -49,9 +49,7 @@ public class FirstPurchaseItem : ZallalinComponent
 
     public override void BuySucceeded()
     {
-        string funck = (gameObject.name + "-> purchased _> Removead : " + removeAds.ToString());
-
-        Debug.Log(funck);
+        Debug.Log(gameObject.name + "-> purchased _> Removead : " + removeAds.ToString());
 
         if (removeAds)
         {

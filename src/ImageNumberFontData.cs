@@ -58,23 +58,18 @@ public class ImageNumberFontData : MonoBehaviour {
         List<Sprite> spriteList = new List<Sprite>();
 
         for (int i = 0; i < targetStr.Length; i++) {
-            int index = -1;
-
-            index = -1;
-            index = dotSpriteString.IndexOf(targetStr[i]);
+            int index = dotSpriteString.IndexOf(targetStr[i]);
             if (index != -1) {
                 spriteList.Add(dotSpriteArray[index]);
                 continue;
             }
 
-            index = -1;
             index = dollarSpriteString.IndexOf(targetStr[i]);
             if (index != -1) {
                 spriteList.Add(dollarSpriteArray[index]);
                 continue;
             }
             
-            index = -1;
             index = numberSpriteString.IndexOf(targetStr[i]);
             if (index != -1) {
                 spriteList.Add(numberSpriteArray[index]);

@@ -85,7 +85,7 @@ public class LevelIcon : MonoBehaviour {
 
             Loading.LoadScene("ingame", "Loading");
 
-            GoogleAnalyticsV4.instance.LogEvent("PlayLevel", "Level" + level, "money", System.Convert.ToInt64(0));
+            GoogleAnalyticsV4.instance.LogEvent("PlayLevel", "Level" + level, "money", 0);
 
 
         }

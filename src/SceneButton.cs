@@ -94,15 +94,13 @@ public class SceneButton:ZallalinComponent{
             // The coin button stays hidden when locked; coin purchase goes through OnClick
             // instead.
             buyButton.SetActive(false);
-            bool isActiveADwatch = data.watchadMap;
-            watchADButton.SetActive(isActiveADwatch);
+            watchADButton.SetActive(data.watchadMap);
             // The parent setter keeps world position, so the button stays in place but leaves this
             // button's hierarchy.
             watchADButton.transform.parent = this.transform.parent;
             
             // A usd value of the literal string "null" means the map has no real-money option.
-            bool isActiveBuyButton2 = data.usd != "null";
-            buyButton2.SetActive(isActiveBuyButton2);
+            buyButton2.SetActive(data.usd != "null");
             buyButton2.transform.parent = this.transform.parent;
         }
     }

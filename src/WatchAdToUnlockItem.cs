@@ -99,7 +99,7 @@ public class WatchAdToUnlockItem : ZallalinComponent
 		else
 		{
 			// The instance is looked up on first use and cached.
-			sington = FindObjectOfType<WatchAdToUnlockItem>().GetComponent<WatchAdToUnlockItem>();
+			sington = FindObjectOfType<WatchAdToUnlockItem>();
 			sington.transform.localScale = Vector3.one;
 			sington.GetComponent<RectTransform>().anchoredPosition = Vector2.zero;
 			sington.info.text = info;

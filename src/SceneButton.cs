@@ -133,11 +133,11 @@ public class SceneButton:ZallalinComponent{
         if (isselected){
             // Absolute targets, so repeated calls don't accumulate: selected is local Y 5 and
             // scale 1.1, deselected is Y -5 and scale 1, each over 0.2 s.
-            ShortcutExtensions.DOLocalMoveY(this.mainbg, 5, 0.2f);
-            ShortcutExtensions.DOScale(this.mainbg, 1.1f, 0.2f);
+            this.mainbg.DOLocalMoveY(5, 0.2f);
+            this.mainbg.DOScale(1.1f, 0.2f);
         } else{
-            ShortcutExtensions.DOLocalMoveY(this.mainbg, -5, 0.2f);
-            ShortcutExtensions.DOScale(this.mainbg, 1f, 0.2f);
+            this.mainbg.DOLocalMoveY(-5, 0.2f);
+            this.mainbg.DOScale(1f, 0.2f);
         }
     }
     public void OnClick(){
